@@ -1,0 +1,95 @@
+// The four scenes, as the Unity editor's scene files would hold them: the objects, the scripts on
+// them and the fields set in the Inspector. Sprites and clips are blank placeholders named for what they show.
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.Scenes["MenuScene"] = MenuScene;
+    }
+
+    static Sprite Art(string name) => new Sprite { name = name };
+
+    static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
+    {
+        var made = new GameObject(name);
+        made.transform.position = new Vector3(x, y, z);
+        if (parent != null)
+            made.transform.parent = parent.transform;
+        return made;
+    }
+
+    // a prefab is an asset: it is not in the scene
+    static GameObject Prefab(GameObject made)
+    {
+        Engine.Scene.Remove(made);
+        return made;
+    }
+
+    // what the editor wires to the button's On Click ()
+    static void OnClick(MonoBehaviour target, string method = "OnClick")
+    {
+        Button button = target.gameObject.AddComponent<Button>();
+        button.Target = target;
+        button.Method = method;
+    }
+
+    static void MenuScene()
+    {
+        GameObject eventSystem = Make("EventSystem");
+        eventSystem.AddComponent<TaskIDHolder>();
+        MenuSwitchScript menus = eventSystem.AddComponent<MenuSwitchScript>();
+        menus.MainMenu = Make("MainMenu");
+        menus.SelectTaskMenu = Make("SelectTaskMenu");
+        menus.SelectLevelMenu = Make("SelectLevelMenu");
+        menus.SelectTaskMenu.SetActive(false);
+        menus.SelectLevelMenu.SetActive(false);
+
+        MenuSwitchButton("StartButton", menus.MainMenu, 0, menus);
+        ChooseBoyGirlScript player = Make("PlayerButton", menus.MainMenu).AddComponent<ChooseBoyGirlScript>();
+        player.gameObject.AddComponent<Image>();
+        player.Boy = Art("Boy");
+        player.Girl = Art("Girl");
+        OnClick(player);
+        OnClick(Make("LevelsButton", menus.MainMenu).AddComponent<GetToLevelScript>(), "GetToLevelMenu");
+
+        GameObject levelPanel = Make("LevelPanel", menus.SelectLevelMenu);
+        LevelListCreatorScript levelList = levelPanel.AddComponent<LevelListCreatorScript>();
+        levelList.LevelButtonObject = Prefab(LevelButton("LevelButton", null));
+        LevelButton("Level1", levelPanel);
+        MenuSwitchButton("LevelBackButton", menus.SelectLevelMenu, 2, menus);
+
+        for (int id = 0; id < 3; id++)
+        {
+            TaskButtonScript task = Make($"Task{id + 1}Button", menus.SelectTaskMenu).AddComponent<TaskButtonScript>();
+            task.TaskButtonID = id;
+            task.SelectTaskMenu = menus.SelectTaskMenu;
+            task.SelectLevelMenu = menus.SelectLevelMenu;
+            task.LevelPanel = levelPanel;
+            OnClick(task);
+        }
+        MenuSwitchButton("TaskBackButton", menus.SelectTaskMenu, 1, menus);
+    }
+
+    static void MenuSwitchButton(string name, GameObject parent, int id, MenuSwitchScript menus)
+    {
+        MenuSwitchButton button = Make(name, parent).AddComponent<MenuSwitchButton>();
+        button.ButtonID = id;
+        button.MainMenu = menus.MainMenu;
+        button.SelectTaskMenu = menus.SelectTaskMenu;
+        button.SelectLevelMenu = menus.SelectLevelMenu;
+        OnClick(button);
+    }
+
+    // the first level's button, LevelID 0, with its number as a text child
+    static GameObject LevelButton(string name, GameObject parent)
+    {
+        LevelButtonScript button = Make(name, parent).AddComponent<LevelButtonScript>();
+        OnClick(button);
+        Make("Text", button.gameObject).AddComponent<TextMeshProUGUI>().text = "1";
+        return button.gameObject;
+    }
+}
