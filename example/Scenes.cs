@@ -9,9 +9,12 @@ public static class Scenes
     public static void Register()
     {
         Engine.Scenes["MenuScene"] = MenuScene;
+        Engine.Scenes["ClickLevelDemo"] = ClickLevelDemo;
     }
 
     static Sprite Art(string name) => new Sprite { name = name };
+
+    static AudioClip Clip(string name) => new AudioClip { name = name };
 
     static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
     {
@@ -91,5 +94,54 @@ public static class Scenes
         OnClick(button);
         Make("Text", button.gameObject).AddComponent<TextMeshProUGUI>().text = "1";
         return button.gameObject;
+    }
+
+    // What every level has: the EventSystem with the sounds, the WinScreen, the child, Home and Repeat.
+    static GameObject Level(string player, float playerY)
+    {
+        GameObject eventSystem = Make("EventSystem");
+        LevelAudioScript audio = eventSystem.AddComponent<LevelAudioScript>();
+        audio.audioSource = eventSystem.AddComponent<AudioSource>();
+        audio.HasMusic = true;
+        audio.StartAudio = Clip("Instruction");
+        audio.RepeatAudio = Clip("InstructionAgain");
+        audio.FirstRight = Clip("Right");
+        audio.SecondRight = Clip("WellDone");
+        audio.Wrong = Clip("Wrong");
+        audio.Finish = Clip("Finish");
+        audio.MusicClip = Clip("Music");
+
+        Make("WinScreen");
+        GameObject child = Make(player, null, -6, playerY);
+        child.AddComponent<SpriteRenderer>();
+        PlayerModeScript mode = child.AddComponent<PlayerModeScript>();
+        mode.Boy = Art("Boy");
+        mode.Girl = Art("Girl");
+        Make("HomeButton", null, -8, 4).AddComponent<HomeButton>();
+        Make("RepeatButton", null, 8, 4).AddComponent<RepeatButton>();
+        return eventSystem;
+    }
+
+    static ClickCountScript ClickLevel(string player, float playerY, int clicksAmount)
+    {
+        ClickCountScript clickCount = Level(player, playerY).AddComponent<ClickCountScript>();
+        clickCount.ClicksAmount = clicksAmount;
+        Make("FinishButton", GameObject.Find("WinScreen")).AddComponent<FinishButtonScript>();
+        return clickCount;
+    }
+
+    static void Clickable(string name, float x, float y)
+    {
+        GameObject clickable = Make(name, null, x, y);
+        clickable.AddComponent<SpriteRenderer>().sprite = Art(name);
+        clickable.AddComponent<ClickObjectScript>().ClickedSprite = Art(name + "Clicked");
+    }
+
+    static void ClickLevelDemo()
+    {
+        ClickLevel("Player", 0, 3).FinishImmediately = true;
+        Clickable("Apple", -3, 1);
+        Clickable("Ball", 0, 1);
+        Clickable("Star", 3, 1);
     }
 }

@@ -52,4 +52,54 @@ public class GameTests
         Assert.Null(Find("SelectTaskMenu"));
         Assert.Contains("You chose level menu", output.ToString());
     }
+
+    [Fact]
+    public void ClickingEachObjectOnceWinsTheClickLevel()
+    {
+        OpenLevel(1);
+        Sounds();
+        Run("click Apple", "click Apple");
+        Assert.Equal("AppleClicked", Sprite("Apple"));
+        Assert.Equal(1, Find("EventSystem").GetComponent<ClickCountScript>().CurrentClicks);
+        Assert.Null(Find("WinScreen"));
+        Run("click Ball", "click Star");
+        Assert.NotNull(Find("WinScreen"));
+        Assert.Equal(new[] { "Right", "WellDone", "Right", "Finish" }, Sounds());
+    }
+
+    [Fact]
+    public void WithoutFinishImmediatelyTheWinScreenComesEightSecondsLater()
+    {
+        OpenLevel(1);
+        Find("EventSystem").GetComponent<ClickCountScript>().FinishImmediately = false;
+        Run("click Apple", "click Ball", "click Star", "wait 7.5");
+        Assert.Null(Find("WinScreen"));
+        Run("wait 0.5");
+        Assert.NotNull(Find("WinScreen"));
+    }
+
+    [Fact]
+    public void TheLevelPlaysItsInstructionWithMusicAndRepeatsIt()
+    {
+        OpenLevel(1);
+        Assert.Equal(new[] { "Music", "Instruction" }, Sounds());
+        Run("click RepeatButton");
+        Assert.Equal(new[] { "InstructionAgain" }, Sounds());
+    }
+
+    [Fact]
+    public void HomeButtonAndTheWinScreenGoBackToTheMenu()
+    {
+        OpenLevel(1);
+        Run("click HomeButton");
+        Assert.Equal("MenuScene", Engine.LoadedScene);
+        OpenLevel(1);
+        Run("key space");
+        Assert.Equal("ClickLevelDemo", Engine.LoadedScene);
+        Run("click Apple", "click Ball", "click Star", "click FinishButton");
+        Assert.Equal("MenuScene", Engine.LoadedScene);
+        OpenLevel(1);
+        Run("click Apple", "click Ball", "click Star", "key space");
+        Assert.Equal("MenuScene", Engine.LoadedScene);
+    }
 }
