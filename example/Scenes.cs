@@ -10,6 +10,7 @@ public static class Scenes
     {
         Engine.Scenes["MenuScene"] = MenuScene;
         Engine.Scenes["ClickLevelDemo"] = ClickLevelDemo;
+        Engine.Scenes["CarLevelDemo"] = CarLevelDemo;
     }
 
     static Sprite Art(string name) => new Sprite { name = name };
@@ -143,5 +144,30 @@ public static class Scenes
         Clickable("Apple", -3, 1);
         Clickable("Ball", 0, 1);
         Clickable("Star", 3, 1);
+    }
+
+    static void CarLevelDemo()
+    {
+        ClickCountScript clickCount = ClickLevel("Boy", -3.5f, 1);
+        clickCount.Boy = GameObject.Find("Boy");
+        clickCount.Boy.AddComponent<BoyMove>().Speed = 1;
+        clickCount.CreateObject = true;
+        clickCount.Object = Prefab(Car());
+        clickCount.Temp = 2;
+        clickCount.TrafficLight = Make("TrafficLight", null, 4, 3);
+        clickCount.TrafficLight.AddComponent<SpriteRenderer>().sprite = Art("RedLight");
+        clickCount.GreenLight = Art("GreenLight");
+        Car();
+        Clickable("Crossing", 0, -2);
+    }
+
+    static GameObject Car()
+    {
+        CarScript car = Make("Car", null, 10, 1).AddComponent<CarScript>();
+        car.spriteRenderer = car.gameObject.AddComponent<SpriteRenderer>();
+        car.ObjectSpeed = 5;
+        car.LeftMoveDespawnPoint = -10;
+        car.RandomSprites = new[] { Art("RedCar"), Art("BlueCar"), Art("Bus") };
+        return car.gameObject;
     }
 }

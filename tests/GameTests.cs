@@ -102,4 +102,35 @@ public class GameTests
         Run("click Apple", "click Ball", "click Star", "key space");
         Assert.Equal("MenuScene", Engine.LoadedScene);
     }
+
+    [Fact]
+    public void CarsComeBackAtTheirStartUntilTheChildCrosses()
+    {
+        OpenLevel(2);
+        Run("wait 4.5");
+        Assert.Null(Find("Car"));
+        Assert.True(Find("CarObject").transform.position.x > 7);
+        Assert.Contains(Sprite("CarObject"), new[] { "RedCar", "BlueCar", "Bus" });
+        Run("click Crossing", "wait 5");
+        Assert.Null(Find("CarObject"));
+    }
+
+    [Fact]
+    public void CrossingTurnsTheLightGreenStopsACarAndTheChildCrosses()
+    {
+        OpenLevel(2);
+        Sounds();
+        Run("click Crossing", "wait 2.5");
+        Assert.Equal("GreenLight", Sprite("TrafficLight"));
+        Assert.Equal(-3.5f, Find("Boy").transform.position.y);
+        Run("wait 5");
+        float stop = Find("Car").transform.position.x;
+        Assert.InRange(stop, 1.4f, 2f);
+        Assert.InRange(Find("Boy").transform.position.y, 0f, 0.2f);
+        Assert.Null(Find("WinScreen"));
+        Run("wait 1");
+        Assert.Equal(stop, Find("Car").transform.position.x);
+        Assert.NotNull(Find("WinScreen"));
+        Assert.Equal(new[] { "Right", "Finish" }, Sounds());
+    }
 }

@@ -47,9 +47,9 @@ public class ClickCountScript : MonoBehaviour
         if (CreateObject)
         {
             TrafficLight.GetComponent<SpriteRenderer>().sprite = GreenLight;
-            Instantiate(Object);
             Object.GetComponent<CarScript>().NoDespawn = true;
             Object.GetComponent<CarScript>().LeftMoveDespawnPoint = Temp;
+            Instantiate(Object);
 
             StartCoroutine(ExampleCoroutine1());
         }
