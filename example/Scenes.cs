@@ -1,5 +1,6 @@
 // The four scenes, as the Unity editor's scene files would hold them: the objects, the scripts on
 // them and the fields set in the Inspector. Sprites and clips are blank placeholders named for what they show.
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,7 @@ public static class Scenes
         Engine.Scenes["MenuScene"] = MenuScene;
         Engine.Scenes["ClickLevelDemo"] = ClickLevelDemo;
         Engine.Scenes["CarLevelDemo"] = CarLevelDemo;
+        Engine.Scenes["DragLevelDemo"] = DragLevelDemo;
     }
 
     static Sprite Art(string name) => new Sprite { name = name };
@@ -169,5 +171,42 @@ public static class Scenes
         car.LeftMoveDespawnPoint = -10;
         car.RandomSprites = new[] { Art("RedCar"), Art("BlueCar"), Art("Bus") };
         return car.gameObject;
+    }
+
+    static void DragLevelDemo()
+    {
+        Level("Player", 0);
+        GameObject winScreen = GameObject.Find("WinScreen");
+        winScreen.AddComponent<Pizda>();
+
+        GameObject picture = Make("Picture", null, 0, 2, 5);
+        picture.tag = "HitObject";
+        picture.AddComponent<SpriteRenderer>().sprite = Art("EmptyPicture");
+        picture.AddComponent<BoxCollider>().size = new Vector3(2, 2, 1);
+        DragCheckScript check = picture.AddComponent<DragCheckScript>();
+        check.AmountofOrder = 3;
+        check.WinScreen = winScreen;
+        check.OpenID = new List<int> { 0, 1, 2 };
+        check.CloseID = new List<int>();
+        check.Sprites = new List<Sprite> { Art("Picture1"), Art("Picture2"), Art("Picture3") };
+        check.BoxColliderCoords = new List<Vector3> { new Vector3(0, 0, 0), new Vector3(0, 0.5f, 0), new Vector3(0, 1, 0) };
+        check.BoxColliderSize = new List<Vector3> { new Vector3(2, 3, 1), new Vector3(2, 4, 1), new Vector3(2, 5, 1) };
+        check.ObjectsToAppear = new List<GameObject>();
+
+        Canvas canvas = Make("Canvas").AddComponent<Canvas>();
+        canvas.scaleFactor = 2;
+        for (int id = 0; id < 3; id++)
+        {
+            var item = new GameObject("Piece" + (id + 1), typeof(RectTransform));
+            item.transform.position = new Vector3(4 * id - 4, -3, 0);
+            item.transform.parent = canvas.transform;
+            DragScript drag = item.AddComponent<DragScript>();
+            drag.canvas = canvas;
+            drag.ItemID = id;
+            drag.DragObject = picture;
+            GameObject part = Make("Part" + (id + 1), null, id - 1, 2, 4);
+            part.AddComponent<SpriteRenderer>().sprite = Art("Part" + (id + 1));
+            check.ObjectsToAppear.Add(part);
+        }
     }
 }

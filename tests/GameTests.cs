@@ -133,4 +133,51 @@ public class GameTests
         Assert.NotNull(Find("WinScreen"));
         Assert.Equal(new[] { "Right", "Finish" }, Sounds());
     }
+
+    [Fact]
+    public void DraggingThePiecesInOrderCompletesThePicture()
+    {
+        OpenLevel(3);
+        Sounds();
+        Run("drag Piece1 8 10");
+        Assert.Equal("Picture1", Sprite("Picture"));
+        Assert.Equal(3f, Find("Picture").GetComponent<BoxCollider>().size.y);
+        Assert.Equal(-4f, Find("Piece1").transform.position.x);
+        Run("drag Piece3 -8 10");
+        Assert.Equal("Picture1", Sprite("Picture"));
+        Run("drag Piece2 0 10", "drag Piece3 -8 10", "wait 4.5");
+        Assert.Equal("Picture3", Sprite("Picture"));
+        Assert.Null(Find("WinScreen"));
+        Run("wait 0.5");
+        Assert.NotNull(Find("WinScreen"));
+        Assert.Null(Find("Picture"));
+        Assert.Equal(new[] { "Right", "Wrong", "WellDone", "Right", "Finish" }, Sounds());
+        Run("key space");
+        Assert.Equal("MenuScene", Engine.LoadedScene);
+    }
+
+    [Fact]
+    public void InAnyOrderEachPieceShowsItsPartOnce()
+    {
+        OpenLevel(3);
+        DragCheckScript check = Find("Picture").GetComponent<DragCheckScript>();
+        check.IgnoreOrder = true;
+        Sounds();
+        Run("drag Piece3 -8 10", "drag Piece3 -8 10");
+        Assert.NotNull(Find("Part3"));
+        Assert.Null(Find("Part1"));
+        Assert.Equal(new[] { 0, 1 }, check.OpenID);
+        Assert.Equal(new[] { "Right", "Wrong" }, Sounds());
+    }
+
+    [Fact]
+    public void APieceDroppedBesideThePictureIsNotChecked()
+    {
+        OpenLevel(3);
+        Sounds();
+        Run("drag Piece1 0 10");
+        Assert.Empty(Sounds());
+        Assert.Equal(0, Find("Picture").GetComponent<DragCheckScript>().OrderID);
+        Assert.Equal(-3f, Find("Piece1").transform.position.y);
+    }
 }
