@@ -54,6 +54,57 @@ public class GameTests
     }
 
     [Fact]
+    public void ChoosingATaskOpensTheLevelMenuAndRecordsTheTask()
+    {
+        Run("click StartButton", "click Task3Button");
+        Assert.Null(Find("SelectTaskMenu"));
+        Assert.NotNull(Find("Level1"));
+        Assert.Equal(2, Find("EventSystem").GetComponent<TaskIDHolder>().TaskID);
+    }
+
+    [Fact]
+    public void CreatedLevelButtonsAreNumberedAndBackRemovesThem()
+    {
+        Run("click StartButton", "click Task1Button");
+        Find("LevelPanel").GetComponent<LevelListCreatorScript>().CreateLevels(3);
+        GameObject level3 = Find("Level3");
+        Assert.Equal("CreatedLevel", level3.tag);
+        Assert.Equal("3", level3.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text);
+        Assert.Equal(2, level3.GetComponent<LevelButtonScript>().LevelID);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("CreatedLevel").Length);
+        Run("click LevelBackButton");
+        Assert.NotNull(Find("SelectTaskMenu"));
+        Run("click Task1Button");
+        Assert.Empty(GameObject.FindGameObjectsWithTag("CreatedLevel"));
+        Assert.NotNull(Find("Level1"));
+    }
+
+    [Theory]
+    [InlineData(1, "ClickLevelDemo")]
+    [InlineData(2, "CarLevelDemo")]
+    [InlineData(3, "DragLevelDemo")]
+    public void TheLevelButtonLoadsTheTasksLevel(int task, string scene)
+    {
+        OpenLevel(task);
+        Assert.Equal(scene, Engine.LoadedScene);
+    }
+
+    [Fact]
+    public void BoyOrGirlIsSavedAndShownInTheLevelAndBackInTheMenu()
+    {
+        Assert.Equal("Boy", Find("PlayerButton").GetComponent<Image>().sprite.name);
+        Run("click PlayerButton");
+        Assert.Equal("Girl", Find("PlayerButton").GetComponent<Image>().sprite.name);
+        Assert.Equal(1, PlayerPrefs.GetInt("PlayerMode"));
+        OpenLevel(1);
+        Assert.Equal("Girl", Sprite("Player"));
+        Run("click HomeButton");
+        Assert.Equal("Girl", Find("PlayerButton").GetComponent<Image>().sprite.name);
+        Run("click PlayerButton");
+        Assert.Equal(0, PlayerPrefs.GetInt("PlayerMode"));
+    }
+
+    [Fact]
     public void ClickingEachObjectOnceWinsTheClickLevel()
     {
         OpenLevel(1);
