@@ -31,7 +31,7 @@ public class CarScript : MonoBehaviour {
         spriteRenderer.sprite = RandomSprites[Random.Range(0, RandomSprites.Length)];
     }
 
-    void MoveOjbectLeft()
+    void MoveObjectLeft()
     {
         if (transform.position.x > LeftMoveDespawnPoint)
         {
@@ -60,6 +60,6 @@ public class CarScript : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        MoveOjbectLeft();
+        MoveObjectLeft();
     }
 }
