@@ -51,20 +51,20 @@ public class ClickCountScript : MonoBehaviour
             Object.GetComponent<CarScript>().LeftMoveDespawnPoint = Temp;
             Instantiate(Object);
 
-            StartCoroutine(ExampleCoroutine1());
+            StartCoroutine(BoyMoveCoroutine());
         }
 
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(FinishCoroutine());
     }
 
-    IEnumerator ExampleCoroutine1()
+    IEnumerator BoyMoveCoroutine()
     {
         yield return new WaitForSeconds(3f);
 
         Boy.GetComponent<BoyMove>().DoMove = true;
     }
     
-    IEnumerator ExampleCoroutine()
+    IEnumerator FinishCoroutine()
     {
         yield return new WaitForSeconds(8f);
         AudioComponent.PlayFinish();

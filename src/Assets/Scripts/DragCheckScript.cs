@@ -62,7 +62,7 @@ public class DragCheckScript : MonoBehaviour
                 if (OrderID == AmountofOrder)
                 {
                     Debug.Log("Game is finished");
-                    StartCoroutine(ExampleCoroutine());
+                    StartCoroutine(FinishCoroutine());
                 }
             }
             else
@@ -89,7 +89,7 @@ public class DragCheckScript : MonoBehaviour
             if (OrderID == AmountofOrder)
             {
                 Debug.Log("Game is finished");
-                StartCoroutine(ExampleCoroutine());
+                StartCoroutine(FinishCoroutine());
             }
         }
         else
@@ -100,7 +100,7 @@ public class DragCheckScript : MonoBehaviour
     }
 
 
-    IEnumerator ExampleCoroutine()
+    IEnumerator FinishCoroutine()
     {
     
         yield return new WaitForSeconds(5f);
