@@ -40,8 +40,8 @@ public class MenuSwitchButton : MonoBehaviour
                 break;
             
             case 2:
-                GameObject[] TaskButtons = GameObject.FindGameObjectsWithTag("CreatedLevel");
-                foreach (GameObject buttonObject in TaskButtons)
+                GameObject[] LevelButtons = GameObject.FindGameObjectsWithTag("CreatedLevel");
+                foreach (GameObject buttonObject in LevelButtons)
                 {
                     Destroy(buttonObject);
                 }
